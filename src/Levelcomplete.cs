@@ -111,36 +111,36 @@ public class Levelcomplete : MonoBehaviour {
 
 							// second screen
 							background = GameObject.Find("BG").guiTexture;
-							background.pixelInset = menu.scaledRect (0, 0, background.gameObject.guiTexture.pixelInset.width, background.gameObject.guiTexture.pixelInset.height);
+							background.pixelInset = menu.scaledRect (0, 0, background.pixelInset.width, background.pixelInset.height);
 	
 							title = GameObject.Find("title").guiTexture;
-							title.pixelInset = menu.scaledRect(0,0,title.gameObject.guiTexture.pixelInset.width, title.gameObject.guiTexture.pixelInset.height);
+							title.pixelInset = menu.scaledRect(0,0,title.pixelInset.width, title.pixelInset.height);
 
 							next=GameObject.Find("nextlevel").guiTexture;
 							share=GameObject.Find("share").guiTexture;
-							next.pixelInset = menu.scaledRect(0, 0,next.gameObject.guiTexture.pixelInset.width, next.gameObject.guiTexture.pixelInset.height);
-							share.pixelInset = menu.scaledRect(0,0,share.gameObject.guiTexture.pixelInset.width, share.gameObject.guiTexture.pixelInset.height);
+							next.pixelInset = menu.scaledRect(0, 0,next.pixelInset.width, next.pixelInset.height);
+							share.pixelInset = menu.scaledRect(0,0,share.pixelInset.width, share.pixelInset.height);
 							
 							home= GameObject.Find("home").guiTexture;
-							home.pixelInset = menu.scaledRect(0,0,home.gameObject.guiTexture.pixelInset.width, home.gameObject.guiTexture.pixelInset.height);
+							home.pixelInset = menu.scaledRect(0,0,home.pixelInset.width, home.pixelInset.height);
 
 							mgames=GameObject.Find("mgames").guiTexture;
-							mgames.pixelInset = menu.scaledRect(0,0,mgames.gameObject.guiTexture.pixelInset.width, mgames.gameObject.guiTexture.pixelInset.height);
+							mgames.pixelInset = menu.scaledRect(0,0,mgames.pixelInset.width, mgames.pixelInset.height);
 
 							google= GameObject.Find("google").guiTexture;
-							guiControl.buttoncalculations(google.gameObject.guiTexture.pixelInset.width, google.gameObject.guiTexture.pixelInset.height, 1280, 480);
+							guiControl.buttoncalculations(google.pixelInset.width, google.pixelInset.height, 1280, 480);
 							google.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 
 							bronze= GameObject.Find("medalbronze").guiTexture;
-							guiControl.buttoncalculations(bronze.gameObject.guiTexture.pixelInset.width, bronze.gameObject.guiTexture.pixelInset.height, 1280, 480);
+							guiControl.buttoncalculations(bronze.pixelInset.width, bronze.pixelInset.height, 1280, 480);
 							bronze.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 
 							silver= GameObject.Find("medalsilver").guiTexture;
-							guiControl.buttoncalculations(silver.gameObject.guiTexture.pixelInset.width, silver.gameObject.guiTexture.pixelInset.height, 1280, 480);
+							guiControl.buttoncalculations(silver.pixelInset.width, silver.pixelInset.height, 1280, 480);
 							silver.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 
 							gold= GameObject.Find("medalgold").guiTexture;
-							guiControl.buttoncalculations(gold.gameObject.guiTexture.pixelInset.width, gold.gameObject.guiTexture.pixelInset.height, 1280, 480);
+							guiControl.buttoncalculations(gold.pixelInset.width, gold.pixelInset.height, 1280, 480);
 							gold.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
 
 							iTween.MoveTo(title.gameObject, iTween.Hash("x", _titlePos.x, "y", _titlePos.y, "z", _titlePos.z, "time", 1, "delay", 0));
@@ -259,7 +259,7 @@ IEnumerator delayforscoredisplay ()
 
 	void authenticationSucceededEvent (string param){
 		Debug.Log("authenticationSucceededEvent: "+ param);
-		google.guiTexture.texture = GsignedIn;
+		google.texture = GsignedIn;
 		}
 	void MovementControl(Vector2 position)
 	{

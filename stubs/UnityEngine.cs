@@ -55,7 +55,6 @@ namespace UnityEngine {
 
 	public class Component : Object {
 		public GameObject gameObject;
-		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 
 		internal object Call (string methodName, object value) {
 			MethodInfo method = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
