@@ -129,19 +129,19 @@ public class Levelcomplete : MonoBehaviour {
 
 							google= GameObject.Find("google").guiTexture;
 							guiControl.buttoncalculations(google.pixelInset.width, google.pixelInset.height, 1280, 480);
-							google.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
+							google.pixelInset = new Rect(0, 0, Screen.width/guiControl.widthDivisor,Screen.width/guiControl.heightDivisor);
 
 							bronze= GameObject.Find("medalbronze").guiTexture;
 							guiControl.buttoncalculations(bronze.pixelInset.width, bronze.pixelInset.height, 1280, 480);
-							bronze.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
+							bronze.pixelInset = new Rect(0, 0, Screen.width/guiControl.widthDivisor,Screen.width/guiControl.heightDivisor);
 
 							silver= GameObject.Find("medalsilver").guiTexture;
 							guiControl.buttoncalculations(silver.pixelInset.width, silver.pixelInset.height, 1280, 480);
-							silver.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
+							silver.pixelInset = new Rect(0, 0, Screen.width/guiControl.widthDivisor,Screen.width/guiControl.heightDivisor);
 
 							gold= GameObject.Find("medalgold").guiTexture;
 							guiControl.buttoncalculations(gold.pixelInset.width, gold.pixelInset.height, 1280, 480);
-							gold.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval,Screen.width/guiControl.zval);
+							gold.pixelInset = new Rect(0, 0, Screen.width/guiControl.widthDivisor,Screen.width/guiControl.heightDivisor);
 
 							iTween.MoveTo(title.gameObject, iTween.Hash("x", _titlePos.x, "y", _titlePos.y, "z", _titlePos.z, "time", 1, "delay", 0));
 							iTween.MoveTo(next.gameObject, iTween.Hash("z",_nextpos.z,"x", _nextpos.x, "y", _nextpos.y, "time", 0.75, "delay", 1, "easetype","easeOutQuint"));

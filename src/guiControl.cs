@@ -1,12 +1,12 @@
 using UnityEngine;
 
 public class guiControl : MonoBehaviour {
-	public static float ydashval;
-	public static float zval;
+	public static float widthDivisor;
+	public static float heightDivisor;
 
-	// Screen.width/ydashval and Screen.width/zval are then the picture's width and height scaled by Screen.width/refWidth, its shape kept.
+	// Screen.width/widthDivisor and Screen.width/heightDivisor are then the picture's width and height scaled by Screen.width/refWidth, its shape kept.
 	public static void buttoncalculations (float width, float height, float refWidth, float refHeight) {
-		ydashval = refWidth / width;
-		zval = refWidth / height;
+		widthDivisor = refWidth / width;
+		heightDivisor = refWidth / height;
 	}
 }
